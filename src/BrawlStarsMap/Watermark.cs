@@ -29,10 +29,9 @@ namespace BrawlStarsMap
         {
             public static void Postfix(PingTracker __instance)
             {
-                var text = __instance.text;
                 // Appended on every Update after the game writes the ping line, so the credit
                 // rides along with each refresh.
-                text.text += "\n<color=#f5e90cff>Custom map by Sample Author</color>\n<color=#ff0000ff>youtube.com/sampleauthor</color>";
+                __instance.text.text += "\n<color=#f5e90cff>Custom map by Sample Author</color>\n<color=#ff0000ff>youtube.com/sampleauthor</color>";
             }
         }
 
@@ -41,8 +40,7 @@ namespace BrawlStarsMap
         {
             static void Postfix(VersionShower __instance)
             {
-                var text = __instance.text;
-                text.text += "\nReactor-Framework\n<color=#f5e90cff>Custom map by Sample Author</color>";
+                __instance.text.text += "\nReactor-Framework\n<color=#f5e90cff>Custom map by Sample Author</color>";
 
                 // FindObjectsOfTypeAll also returns inactive objects, so the framework's version
                 // label is found even while hidden. Every GameObject whose name contains the

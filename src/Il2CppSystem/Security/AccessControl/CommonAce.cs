@@ -69,10 +69,9 @@ namespace Il2CppSystem.Security.AccessControl
                 // Checks up front that this wrapper still points to a native object.
                 IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
                 System.IntPtr exception = default(System.IntPtr);
-                void** param0 = null;
                 // Looks up the override for the object's actual native type, so a subclass
                 // implementation is the one that runs, then invokes it with no arguments.
-                System.IntPtr intPtr = IL2CPP.il2cpp_runtime_invoke(IL2CPP.il2cpp_object_get_virtual_method(IL2CPP.Il2CppObjectBaseToPtr(this), global::Il2CppSystem.Security.AccessControl.CommonAce.NativeMethodInfoPtr_get_BinaryLength_Public_Virtual_get_Int32_0), IL2CPP.Il2CppObjectBaseToPtrNotNull(this), param0, ref exception);
+                System.IntPtr intPtr = IL2CPP.il2cpp_runtime_invoke(IL2CPP.il2cpp_object_get_virtual_method(IL2CPP.Il2CppObjectBaseToPtr(this), global::Il2CppSystem.Security.AccessControl.CommonAce.NativeMethodInfoPtr_get_BinaryLength_Public_Virtual_get_Int32_0), IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, ref exception);
                 // Turns a native exception into a managed throw before the result is read.
                 Il2CppException.RaiseExceptionIfNecessary(exception);
                 // The result comes back boxed, so the int is read from the unboxed data.

@@ -1,7 +1,6 @@
 /*
  * Proxy of the native QualifiedAce class, CommonAce's base: only the pointer constructor.
  */
-using System;
 using UnhollowerBaseLib;
 
 namespace Il2CppSystem.Security.AccessControl
